@@ -45,5 +45,6 @@ public class Debug : MonoBehaviour {
 		
 	}
 	public void cancelaInvoke(){
+		CancelInvoke();
 	}
 }
