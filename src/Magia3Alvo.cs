@@ -28,4 +28,8 @@ public class Magia3Alvo : MonoBehaviour {
 			else{ativo=false;}
 		}
     }
+	//quando a bola sai da area (ou e destruida) a area volta a ficar vazia
+	void OnTriggerExit2D(Collider2D other) {
+		if(other.gameObject.tag=="bola"){ativo=false;errado=false;}
+	}
 }
