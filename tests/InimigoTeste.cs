@@ -53,7 +53,7 @@ public class InimigoTeste
         Assert.True(b.p.morto);
         b = Cena.Lutar();
         Cena.Lancar();
-        Cena.Rodar(4);
+        Cena.Rodar(5);
         Assert.True(b.p.morto);
     }
 
@@ -68,7 +68,7 @@ public class InimigoTeste
         Assert.Equal("mundo", Application.loadedLevelName);
         b = Cena.Lutar();
         Cena.Lancar();
-        Cena.Rodar(4);
+        Cena.Rodar(5);
         Assert.True(b.derrota.activeSelf);
         Assert.Equal(new Vector3(0, -1.38f, 0), b.s.localPlayer);
         Cena.Tecla(KeyCode.D);
@@ -86,7 +86,7 @@ public class InimigoTeste
         Assert.Equal(1.5f, b.i.transform.localScale.x);
         // perder para o chefe acaba o jogo
         Cena.Lancar();
-        Cena.Rodar(4);
+        Cena.Rodar(5);
         Cena.Tecla(KeyCode.D);
         Assert.Equal("gameOver", Application.loadedLevelName);
     }
