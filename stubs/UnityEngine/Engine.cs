@@ -38,7 +38,6 @@ namespace UnityEngine
             pairs.Clear();
             Input.held.Clear();
             now = 0;
-            Application.next = null;
             Load(scene);
         }
 
