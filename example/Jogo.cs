@@ -47,7 +47,7 @@ public static class Jogo
         Objeto("Main Camera", 0, 3, -10).AddComponent<camera>();
         //uma camera por cena, cada zona "cam" com 10 de largura; a primeira e a ultima vao longe
         cameras = "1 2 3 4 5a 5b 6 7 8 9 10 11".Split(' ').Select(n => Objeto("cam" + n, 10 * int.Parse(n.TrimEnd('a', 'b')) - 5, 3, -10)).ToArray();
-        foreach (var c in cameras) { c.AddComponent<Camera>(); }
+        foreach (var c in cameras) { c.tag = "MainCamera"; c.AddComponent<Camera>(); }
         Objeto("camControle").AddComponent<CamControle>();
         for (int k = 1; k <= 11; k++)
         {

@@ -227,8 +227,8 @@ public class Batalha : MonoBehaviour {
 			primeiro=false;
 			
 			// Ties go to the enemy, because only a strictly higher player initiative gives the
-			// first turn.
-			if(p.iniciativa>i.iniciativa){turnoPlayer=true;}else{turnoPlayer=false;}
+			// first turn; the enemy's 2 s wind-up then starts at once.
+			if(p.iniciativa>i.iniciativa){turnoPlayer=true;}else{turnoPlayer=false;time=0;}
 		}
 		
 		//turno do player
@@ -371,7 +371,7 @@ public class Batalha : MonoBehaviour {
 				if(t==2){Instantiate(subir,l2.transform.position, l2.transform.rotation);}
 			}
 			//verifica se o erroutem uma bola
-			if(errou.GetComponent<Magia3Alvo>().errado){
+			if(magiaAtivada3 && errou.GetComponent<Magia3Alvo>().errado){
 				//termina magia
 				//reinicia valores
 				timeM3=0;
@@ -387,7 +387,7 @@ public class Batalha : MonoBehaviour {
 			}
 			
 			//reage ao clique A
-			if(Input.GetKeyDown(KeyCode.A) && debugM3){
+			if(magiaAtivada3 && Input.GetKeyDown(KeyCode.A) && debugM3){
 				//verifica l1 para ativar
 				if(a1.GetComponent<Magia3Alvo>().ativo){
 					//dimininui time da bola
@@ -415,7 +415,7 @@ public class Batalha : MonoBehaviour {
 				}
 			}
 			//reage ao clique D
-			if(Input.GetKeyDown(KeyCode.D) && debugM3){
+			if(magiaAtivada3 && Input.GetKeyDown(KeyCode.D) && debugM3){
 				//verifica l2 para ativar
 				if(a2.GetComponent<Magia3Alvo>().ativo){
 					//dimininui time da bola
@@ -516,8 +516,8 @@ public class Batalha : MonoBehaviour {
 					//desativa a defesa
 					defesa.SetActive(false);
 				}
-				//se nao mata o player
-				if(Input.GetKeyDown(KeyCode.A)&&!defesa.GetComponent<Defesa>().defesa){
+				//se nao mata o player, enquanto a defesa aparece
+				if(Input.GetKeyDown(KeyCode.A)&&defesa.activeSelf&&!defesa.GetComponent<Defesa>().defesa){
 					//desativa defesa
 					defesa.SetActive(false);
 					p.morto=true;

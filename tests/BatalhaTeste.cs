@@ -24,8 +24,10 @@ public class BatalhaTeste
         Cena.Tecla(KeyCode.D);
         Assert.True(b.magiaAtivada2);
         Assert.False(b.magiaAtivada1);
-        // empate fica com o inimigo
-        Assert.False(Cena.Lutar(s => s.iniciativa = 1).turnoPlayer);
+        // empate fica com o inimigo, que ataca depois dos 2 s de preparo
+        b = Cena.Lutar(s => s.iniciativa = 1);
+        Assert.False(b.turnoPlayer);
+        Cena.Esperar(() => b.atacou, 2.5f);
     }
 
     [Fact]

@@ -24,7 +24,9 @@ public class InimigoTeste
     public void DefesaBloqueiaEDevolveOTurno()
     {
         var b = Bloquear();
-        Cena.Rodar(2.1f);
+        // com a defesa oculta, A de novo nao conta
+        Cena.Tecla(KeyCode.A);
+        Cena.Rodar(2);
         Assert.True(b.turnoPlayer);
         Assert.False(b.p.morto);
         // a defesa esqueceu o ataque destruido: no turno seguinte A antes da hora mata

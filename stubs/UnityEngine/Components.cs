@@ -65,16 +65,8 @@ namespace UnityEngine
     {
         public float depth;
 
-        // a camera ativa que desenhou por ultimo: a de maior depth
-        public static Camera current
-        {
-            get
-            {
-                Camera last = null;
-                foreach (var c in Engine.Active<Camera>()) { if (c.enabled && (last == null || c.depth >= last.depth)) { last = c; } }
-                return last;
-            }
-        }
+        // a primeira camera ativa com a tag MainCamera
+        public static Camera main => Engine.Active<Camera>().FirstOrDefault(c => c.enabled && c.tag == "MainCamera");
     }
 
     /// <summary>A box of the given size around its object's position.</summary>
